@@ -3,6 +3,8 @@ using WebActivatorEx;
 using CalriTor;
 using Swashbuckle.Application;
 
+[assembly: PreApplicationStartMethod(typeof(SwaggerConfig), "Register")]
+
 
 namespace CalriTor
 {

@@ -16,6 +16,11 @@ using System.Configuration;
 using System;
 using System.Collections.Generic;
 using CrystalDecisions.Shared;
+using DashboardV1 = CalriTor.Model.DashboardV1;
+using CommanResponse = CalriTor.Model.CommanResponse;
+using AttendanceStatus = CalriTor.Model.AttendanceStatus;
+using ServiceDetail = CalriTor.Model.ServiceDetail;
+using ViewMeetingDetailReportListV1 = CalriTor.Model.ViewMeetingDetailReportListV1;
 
 namespace CalriTor.Controllers
 {

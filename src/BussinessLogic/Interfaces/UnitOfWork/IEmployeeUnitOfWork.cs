@@ -1,0 +1,9 @@
+using CalriTor.BussinessLogic.Interfaces.Repository;
+
+namespace CalriTor.BussinessLogic.Interfaces.UnitOfWork
+{
+    public interface IEmployeeUnitOfWork
+    {
+        IEmployeeRepository EmployeeRepository { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace CalriTor.Contract
+{
+    public class AttendanceStatus { }
+}

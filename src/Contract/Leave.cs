@@ -1,0 +1,6 @@
+namespace CalriTor.Contract
+{
+    public class LeaveForm { }
+
+    public class OutdoorAttendance { }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace CalriTor.Contract
+{
+    public class MeetingDetailReport { }
+
+    public class ViewMeetingDetailReportListV1 { }
+
+    public class AddMeeting
+    {
+        public int Id { get; set; }
+        public string Location { get; set; }
+        public string Remark { get; set; }
+        public int UserId { get; set; }
+        public int isFromService { get; set; }
+        public List<FileUpload> FileUploadList { get; set; }
+    }
+}

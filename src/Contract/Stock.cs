@@ -1,0 +1,10 @@
+namespace CalriTor.Contract
+{
+    public class ItemCollection { }
+
+    public class Product { }
+
+    public class StockQRBased { }
+
+    public class qrList { }
+}
