@@ -1,7 +1,5 @@
-using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
-using System.Web;
+using CalriTor.Database.Helper;
 using CalriTor.Model;
 
 namespace CalriTor.DataBase.DataAccess.Repository
@@ -9,36 +7,36 @@ namespace CalriTor.DataBase.DataAccess.Repository
     public partial class DashboardRepository
     {
         public Task<AttendanceDetailReport> AttendanceReport(int Id, string Fromdate, string Todate, int PageNumber) =>
-            throw new NotImplementedException();
+            Run<AttendanceDetailReport>("AttendanceReport", (r, ds) => r.AttendanceList = ds.Tables[1].ToList<AttendanceDetail>(), Id, Fromdate, Todate, PageNumber);
 
         public Task<AttendanceDetailReport> NightAttendanceReport(int Id, string Fromdate, string Todate, int PageNumber) =>
-            throw new NotImplementedException();
+            Run<AttendanceDetailReport>("NightAttendanceReport", (r, ds) => r.AttendanceList = ds.Tables[1].ToList<AttendanceDetail>(), Id, Fromdate, Todate, PageNumber);
 
         public Task<AttendanceStatus> AttendanceStatus(int EmployeeId) =>
-            throw new NotImplementedException();
+            Run<AttendanceStatus>("AttendanceStatus", null, EmployeeId);
 
         public Task<AttendanceStatus> NightAttendanceStatus(int EmployeeId) =>
-            throw new NotImplementedException();
+            Run<AttendanceStatus>("NightAttendanceStatus", null, EmployeeId);
 
         public Task<YesterdayAttendance> GetYesterdayAttendance(int UserId, int CompanyId) =>
-            throw new NotImplementedException();
+            Run<YesterdayAttendance>("GetYesterdayAttendance", null, UserId, CompanyId);
 
         public Task<YesterdayAttendance> GetYesterdayNightAttendance(int UserId, int CompanyId) =>
-            throw new NotImplementedException();
+            Run<YesterdayAttendance>("GetYesterdayNightAttendance", null, UserId, CompanyId);
 
         public Task<EmployeeAttendanceSummary> EmployeeAttendanceSummary(int EmployeeId, string FromDate, string ToDate, int ComId) =>
-            throw new NotImplementedException();
+            Run<EmployeeAttendanceSummary>("EmployeeAttendanceSummary", null, EmployeeId, FromDate, ToDate, ComId);
 
         public Task<GetEmpFileAttachment> GetEmpFileAttachment(int FinancialYearID, int AccountId, int ComId) =>
-            throw new NotImplementedException();
+            Run<GetEmpFileAttachment>("GetEmpFileAttachment", (r, ds) => r.FileList = ds.Tables[0].ToList<EmpFile>(), FinancialYearID, AccountId, ComId);
 
         public Task<GetHRPolicyFile> GetHRPolicyFile(int ComId, int AccountId, int UserId, int FinancialYearID) =>
-            throw new NotImplementedException();
+            Run<GetHRPolicyFile>("GetHRPolicyFile", null, ComId, AccountId, UserId, FinancialYearID);
 
         public Task<CommanResponse> UpdateViewHrPolicyFile(int ComId, int AccountId) =>
-            throw new NotImplementedException();
+            Run<CommanResponse>("UpdateViewHrPolicyFile", null, ComId, AccountId);
 
         public Task<CheckViewHrPolicyFileStatus> CheckViewHrPolicyFileStatus(int ComId, int AccountId) =>
-            throw new NotImplementedException();
+            Run<CheckViewHrPolicyFileStatus>("CheckViewHrPolicyFileStatus", null, ComId, AccountId);
     }
 }
