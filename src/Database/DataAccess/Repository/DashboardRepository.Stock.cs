@@ -1,38 +1,41 @@
-using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
-using System.Web;
+using CalriTor.Database.Helper;
 using CalriTor.Model;
+using Newtonsoft.Json;
 
 namespace CalriTor.DataBase.DataAccess.Repository
 {
     public partial class DashboardRepository
     {
         public Task<CommanResponse> SaveCollection(ItemCollection itemCollection) =>
-            throw new NotImplementedException();
+            Run<CommanResponse>("SaveCollection", null, itemCollection.CompanyId, itemCollection.UserId, itemCollection.InOrOut,
+                itemCollection.CollectionDate, itemCollection.Remark, JsonConvert.SerializeObject(itemCollection.Products));
 
         public Task<CommanResponse> CheckCollection(int ProductId, int InOrOut) =>
-            throw new NotImplementedException();
+            Run<CommanResponse>("CheckCollection", null, ProductId, InOrOut);
 
         public Task<CollectionList> CollectionList(int CompanyId, int CollectionType, string FromDate, string ToDate) =>
-            throw new NotImplementedException();
+            Run<CollectionList>("CollectionList", (r, ds) => r.CollectionData = ds.Tables[0].ToList<CollectionItem>(),
+                CompanyId, CollectionType, FromDate, ToDate);
 
         public Task<CommanResponse> RemoveCollection(int UniquId) =>
-            throw new NotImplementedException();
+            Run<CommanResponse>("RemoveCollection", null, UniquId);
 
         public Task<CommanResponse> SaveStockQRBased(StockQRBased stockQRBased) =>
-            throw new NotImplementedException();
+            Run<CommanResponse>("SaveStockQRBased", null, stockQRBased.CompanyId, stockQRBased.UserId, stockQRBased.CollectionType,
+                JsonConvert.SerializeObject(stockQRBased.qrList));
 
         public Task<ChkQRUniqueID> ChkQRUniqueID(string UniqueID, int CollectionType, int CompanyId, int UserId) =>
-            throw new NotImplementedException();
+            Run<ChkQRUniqueID>("ChkQRUniqueID", null, UniqueID, CollectionType, CompanyId, UserId);
 
         public Task<CommanResponse> UpdateRackSection(int ProductCollectionId, int RackSectionId, int UserId, int CompanyId) =>
-            throw new NotImplementedException();
+            Run<CommanResponse>("UpdateRackSection", null, ProductCollectionId, RackSectionId, UserId, CompanyId);
 
         public Task<TallySheet> TallySheetList(int CompanyId, string PartCode, int Type, int PageNumber) =>
-            throw new NotImplementedException();
+            Run<TallySheet>("TallySheetList", (r, ds) => r.TallySheetData = ds.Tables[0].ToList<CollectionItem>(),
+                CompanyId, PartCode, Type, PageNumber);
 
         public Task<CustomerDetailV1> GetPartCode(int CompanyId, string MasterValue) =>
-            throw new NotImplementedException();
+            Run<CustomerDetailV1>("GetPartCode", (r, ds) => r.CustomerList = ds.Tables[0].ToList<AutoComplete>(), CompanyId, MasterValue);
     }
 }
