@@ -2,7 +2,13 @@ using System.Collections.Generic;
 
 namespace CalriTor.Contract
 {
-    public class MeetingDetailReport { }
+    public class MeetingDetailReport
+    {
+        public string FromDate { get; set; }
+        public string ToDate { get; set; }
+        public int CompanyId { get; set; }
+        public int UserId { get; set; }
+    }
 
     public class ViewMeetingDetailReportListV1 { }
 
