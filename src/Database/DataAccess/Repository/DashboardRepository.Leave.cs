@@ -1,7 +1,5 @@
-using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
-using System.Web;
+using CalriTor.Database.Helper;
 using CalriTor.Model;
 
 namespace CalriTor.DataBase.DataAccess.Repository
@@ -9,48 +7,48 @@ namespace CalriTor.DataBase.DataAccess.Repository
     public partial class DashboardRepository
     {
         public Task<SingleResponse> GetMaxLeaveFormNo(string TransType, int CompanyId, int FinancialYearId) =>
-            throw new NotImplementedException();
+            Run<SingleResponse>("GetMaxLeaveFormNo", null, CompanyId, FinancialYearId);
 
         public Task<AutoCompleteList> GetEmployeeAssignLeave(string EmployeeName, int CompanyId) =>
-            throw new NotImplementedException();
+            Run<AutoCompleteList>("GetEmployeeAssignLeave", (r, ds) => r.AutoCompleteData = ds.Tables[0].ToList<AutoComplete>(), EmployeeName, CompanyId);
 
         public Task<EmployeeLeaveDetail> GetEmployeeLeaveDetail(string LeaveType, string EmployeeName, int UniquId, int CompanyId, string LeaveToDt) =>
-            throw new NotImplementedException();
+            Run<EmployeeLeaveDetail>("GetEmployeeLeaveDetail", null, LeaveType, EmployeeName, UniquId, CompanyId, LeaveToDt);
 
         public Task<LeaveForm> GetPageLoadLeaveFormData(int EmployeeId, int CompanyId, int UserId) =>
-            throw new NotImplementedException();
+            Run<LeaveForm>("GetPageLoadLeaveFormData", null, EmployeeId, CompanyId);
 
         public Task<LeaveTyp> CheckLeaveTypeFileReq(string LeaveType, int CompanyId) =>
-            throw new NotImplementedException();
+            Run<LeaveTyp>("CheckLeaveTypeFileReq", null, LeaveType, CompanyId);
 
-        public Task<CommanResponse> SaveLeaveForm(LeaveForm leaveForm) =>
-            throw new NotImplementedException();
+        public Task<CommanResponse> SaveLeaveForm(LeaveForm f) =>
+            Run<CommanResponse>("SaveLeaveForm", null, f.UniquId, f.FormNo, f.EmployeeId, f.LeaveType, f.FromDate, f.ToDate, f.Days, f.Reason, f.FileName, f.CompanyId, f.FinancialYearId);
 
         public Task<LeaveFormList> LeaveFormList(int EmployeeId, int flag, string Month, string Year, int CompanyId) =>
-            throw new NotImplementedException();
+            Run<LeaveFormList>("LeaveFormList", (r, ds) => r.LeaveFormData = ds.Tables[0].ToList<ViewLeaveForm>(), EmployeeId, flag, CompanyId);
 
         public Task<ViewLeaveForm> EditLeaveForm(int UniquId) =>
-            throw new NotImplementedException();
+            Run<ViewLeaveForm>("EditLeaveForm", null, UniquId);
 
         public Task<CommanResponse> DeleteLeaveForm(int UniquId) =>
-            throw new NotImplementedException();
+            Run<CommanResponse>("DeleteLeaveForm", null, UniquId);
 
         public Task<LeaveFormApprovalList> LeaveFormAppovalList(int CompanyId, int Approve) =>
-            throw new NotImplementedException();
+            Run<LeaveFormApprovalList>("LeaveFormAppovalList", (r, ds) => r.LeaveFormData = ds.Tables[0].ToList<ViewLeaveForm>(), CompanyId, Approve);
 
         public Task<CommanResponse> ChangeApproveLeaveForm(int UniquId, int Approve, string Remark, int UserId, int CompanyId, string ControllerName, string ActionName) =>
-            throw new NotImplementedException();
+            Run<CommanResponse>("ChangeApproveLeaveForm", null, UniquId, Approve, Remark, CompanyId);
 
-        public Task<CommanResponse> SaveOutdoorAttendanceForm(OutdoorAttendance outdoorAttendance) =>
-            throw new NotImplementedException();
+        public Task<CommanResponse> SaveOutdoorAttendanceForm(OutdoorAttendance o) =>
+            Run<CommanResponse>("SaveOutdoorAttendanceForm", null, o.UniquId, o.EmployeeId, o.FromDate, o.ToDate, o.Reason, o.CompanyId);
 
         public Task<LeaveFormList> OutdoorAttendanceList(int EmployeeId, int flag, string Month, string Year, int CompanyId) =>
-            throw new NotImplementedException();
+            Run<LeaveFormList>("OutdoorAttendanceList", (r, ds) => r.LeaveFormData = ds.Tables[0].ToList<ViewLeaveForm>(), EmployeeId, CompanyId);
 
         public Task<OutdoorAttendance> EditOutdoorAttendanceForm(int UniquId) =>
-            throw new NotImplementedException();
+            Run<OutdoorAttendance>("EditOutdoorAttendanceForm", null, UniquId);
 
         public Task<CommanResponse> DeleteOutdoorAttendanceForm(int UniquId) =>
-            throw new NotImplementedException();
+            Run<CommanResponse>("DeleteOutdoorAttendanceForm", null, UniquId);
     }
 }
