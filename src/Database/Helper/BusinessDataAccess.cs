@@ -23,9 +23,11 @@ namespace CalriTor.Database.Helper
 
         /// <summary>
         /// Calls the stored procedure with the values as its parameters, in order, and hands back
-        /// every result set it selects, one table each.
+        /// every result set it selects, one table each. It runs on the caller's thread and answers a
+        /// finished task: under Mono, HttpContext.Current does not follow an await that resumes on
+        /// another thread, and the controllers and filters read it after awaiting the repository.
         /// </summary>
-        public async Task<DataSet> ExecuteProcedure(string procedureName, params object[] values)
+        public Task<DataSet> ExecuteProcedure(string procedureName, params object[] values)
         {
             string parameters = string.Join(", ", values.Select((value, i) => "@p" + i));
             using (var connection = new MySqlConnection(connectionString))
@@ -34,24 +36,24 @@ namespace CalriTor.Database.Helper
                 for (int i = 0; i < values.Length; i++)
                     command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
 
-                await connection.OpenAsync();
+                connection.Open();
                 var dataSet = new DataSet();
-                using (var reader = await command.ExecuteReaderAsync())
+                using (var reader = command.ExecuteReader())
                 {
                     do
                     {
                         DataTable table = dataSet.Tables.Add();
                         for (int i = 0; i < reader.FieldCount; i++)
                             table.Columns.Add(reader.GetName(i), reader.GetFieldType(i));
-                        while (await reader.ReadAsync())
+                        while (reader.Read())
                         {
                             var row = new object[reader.FieldCount];
                             reader.GetValues(row);
                             table.Rows.Add(row);
                         }
-                    } while (await reader.NextResultAsync());
+                    } while (reader.NextResult());
                 }
-                return dataSet;
+                return Task.FromResult(dataSet);
             }
         }
     }

@@ -34,10 +34,8 @@ namespace CalriTor.DataBase.DataAccess.Repository
         public Task<DashboardListV1> OtherDashboardListWithFilter(string CustomerName, string No, int UserId, int TTypeId, int CompanyId, int PageNumber, int FYearId) =>
             Run<DashboardListV1>("OtherDashboardListWithFilter", FillDashboardList, CustomerName, No, UserId, TTypeId, CompanyId, PageNumber, FYearId);
 
-        // Answers on the request's own thread: the controller reads HttpContext.Current after awaiting this,
-        // and Mono does not carry it over to the thread an awaited query resumes on.
         public Task<ViewApprovalV1> ViewAppoval(int UniquId) =>
-            Task.FromResult(Task.Run(() => Run<ViewApprovalV1>("ViewAppoval", null, UniquId)).Result);
+            Run<ViewApprovalV1>("ViewAppoval", null, UniquId);
 
         public Task<CommanResponse> DashboardAppoval(int UniquId, int Approve, string Remark, int CompanyId, int UserId) =>
             Run<CommanResponse>("DashboardAppoval", null, UniquId, Approve, Remark, CompanyId, UserId);
