@@ -19,6 +19,6 @@ namespace CalriTor.Contract
         public string Remark { get; set; }
         public int UserId { get; set; }
         public int isFromService { get; set; }
-        public List<FileUpload> FileUploadList { get; set; }
+        public List<FileUpload> FileUploadList { get; set; } = new List<FileUpload>();
     }
 }

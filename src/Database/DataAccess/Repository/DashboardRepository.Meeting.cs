@@ -12,7 +12,7 @@ namespace CalriTor.DataBase.DataAccess.Repository
 {
     public partial class DashboardRepository
     {
-        // The files go as JSON; StartMeeting sends none.
+        // The files go as JSON; StartMeeting sends none, EndMeeting at least an empty list.
         public Task<CommanResponse> SaveStartMeeting(string CustomerName, string Location, string StartDate, string StartTime, string Remark, string ContactPerName, string ContactPerNo, string NewCustomerName, int CompanyId, int UserId, int Id, int CustomerType, int isFromService, List<FileUpload> FileUploadList) =>
             Run<CommanResponse>("SaveStartMeeting", null, CustomerName, Location, StartDate, StartTime, Remark, ContactPerName, ContactPerNo, NewCustomerName, CompanyId, UserId, Id, CustomerType, isFromService,
                 FileUploadList == null ? null : JsonConvert.SerializeObject(FileUploadList));
