@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Threading.Tasks;
-using System.Web.Hosting;
 using CalriTor.Database.Helper;
 using CalriTor.Model;
 
@@ -41,9 +40,7 @@ namespace CalriTor.DataBase.DataAccess.Repository
             if (string.IsNullOrEmpty(data))
                 return null;
             string path = "/File/ContactLead/" + userId + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + "." + Path.GetFileName(fileType);
-            string fullPath = HostingEnvironment.MapPath("~" + path);
-            Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
-            File.WriteAllBytes(fullPath, Convert.FromBase64String(data));
+            File.WriteAllBytes(MapFile(path), Convert.FromBase64String(data));
             return path;
         }
 

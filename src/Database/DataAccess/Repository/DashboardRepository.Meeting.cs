@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using System.Web;
-using System.Web.Hosting;
 using CalriTor.Database.Helper;
 using CalriTor.Model;
 using Newtonsoft.Json;
@@ -59,9 +58,7 @@ namespace CalriTor.DataBase.DataAccess.Repository
                 foreach (HttpPostedFile file in files)
                 {
                     string path = "/File/" + CompanyName + "/Temp/" + Guid.NewGuid().ToString("N") + "_" + Path.GetFileName(file.FileName);
-                    string fullPath = HostingEnvironment.MapPath("~" + path);
-                    Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
-                    file.SaveAs(fullPath);
+                    file.SaveAs(MapFile(path));
                     response.FileUploadList.Add(new FileUpload { FileName = path });
                 }
             }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Threading.Tasks;
-using System.Web.Hosting;
 using CalriTor.BussinessLogic.Interfaces.Repository;
 using CalriTor.Database.Helper;
 using CalriTor.Model;
@@ -28,9 +27,7 @@ namespace CalriTor.DataBase.DataAccess.Repository
         public async Task<string> SaveEmployeeImage(EmployeeProfile employeeProfile)
         {
             string path = "/File/EmployeeImage/" + employeeProfile.EmployeeId + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".jpg";
-            string fullPath = HostingEnvironment.MapPath("~" + path);
-            Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
-            File.WriteAllBytes(fullPath, Convert.FromBase64String(employeeProfile.ImageData));
+            File.WriteAllBytes(MapFile(path), Convert.FromBase64String(employeeProfile.ImageData));
             CommanResponse response = await Run<CommanResponse>("SaveEmployeeImage", null, employeeProfile.EmployeeId, path);
             return response.Message == "Success" ? path : response.Message;
         }

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Threading.Tasks;
+using System.Web.Hosting;
 using CalriTor.Database.Helper;
 using CalriTor.Model;
 
@@ -13,6 +15,14 @@ namespace CalriTor.DataBase.DataAccess.Repository
         protected RepositoryBase(IBusinessDataAccess dataAccess)
         {
             this.dataAccess = dataAccess;
+        }
+
+        /// <summary>The disk path of an application path such as "/File/...", its folder made ready.</summary>
+        protected static string MapFile(string path)
+        {
+            string fullPath = HostingEnvironment.MapPath("~" + path);
+            Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
+            return fullPath;
         }
 
         /// <summary>
