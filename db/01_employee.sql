@@ -2,7 +2,7 @@
 CREATE TABLE Company (CompanyId INT PRIMARY KEY, CompanyName VARCHAR(100));
 CREATE TABLE FinancialYear (FinancialYearId INT PRIMARY KEY, CompanyId INT, YearName VARCHAR(20), FromDate DATE, ToDate DATE);
 CREATE TABLE Employee (EmployeeId INT PRIMARY KEY, CompanyId INT, EmployeeName VARCHAR(100), ImagePath VARCHAR(300));
-CREATE TABLE Users (UserId INT PRIMARY KEY, UserName VARCHAR(100) UNIQUE, Password VARCHAR(100), EmployeeId INT, CompanyId INT,
+CREATE TABLE Users (UserId INT PRIMARY KEY, UserName VARCHAR(100) UNIQUE, Password VARCHAR(100) COLLATE utf8mb4_nopad_bin, EmployeeId INT, CompanyId INT,
     DeviceId VARCHAR(200), IsActive TINYINT(1) DEFAULT 1);
 CREATE TABLE Account (AccountId INT AUTO_INCREMENT PRIMARY KEY, CompanyId INT, AccountName VARCHAR(150), AccountType INT);
 CREATE TABLE QRCode (QRCode VARCHAR(100) PRIMARY KEY, Location VARCHAR(150));

@@ -26,6 +26,7 @@ namespace CalriTor.Tests
 
             (status, body) = app.Get("api/V1/Employee/UserLogin?UserName=asha&UserPassword=wrong&DeviceId=phone-1");
             Assert.Equal(HttpStatusCode.BadRequest, status);
+            Assert.Equal(HttpStatusCode.BadRequest, app.Get("api/V1/Employee/UserLogin?UserName=asha&UserPassword=PASS1&DeviceId=phone-1").Status);
             (status, _) = app.Get("api/V1/Employee/UserLogin?UserName=nobody&UserPassword=pass1&DeviceId=phone-1");
             Assert.Equal(HttpStatusCode.BadRequest, status);
         }
@@ -36,6 +37,7 @@ namespace CalriTor.Tests
             var (status, body) = app.Get("api/V1/Employee/ChangePassword?UserName=ravi&OldPassword=wrong&UserPassword=new2");
             Assert.Equal(HttpStatusCode.BadRequest, status);
             Assert.NotEqual("Success", (string)body["Message"]);
+            Assert.Equal(HttpStatusCode.BadRequest, app.Get("api/V1/Employee/ChangePassword?UserName=ravi&OldPassword=PASS2&UserPassword=new2").Status);
 
             (status, _) = app.Get("api/V1/Employee/ChangePassword?UserName=ravi&OldPassword=pass2&UserPassword=new2");
             Assert.Equal(HttpStatusCode.OK, status);
