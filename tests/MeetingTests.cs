@@ -41,6 +41,9 @@ namespace CalriTor.Tests
             Assert.Equal("Meeting Already Started", (string)Post(start)["Message"]);
             Post("EndMeeting", new { Id = 502, Location = "Gate", UserId = 102, FileUploadList = new[] { new { FileName = file } } });
             Assert.Equal("Ended\tOffice\tGate\t" + file, app.Sql("SELECT Status, StartLocation, EndLocation, FileName FROM Meeting JOIN MeetingAttachment USING (Id) WHERE Id = 502"));
+            Post("StartMeeting?Id=505&Location=Office&UserId=102");
+            Post("EndMeeting", new { Id = 505, Location = "Site B", UserId = 102, FileUploadList = (object)null });
+            Assert.Equal("Ended\tSite B", app.Sql("SELECT Status, EndLocation FROM Meeting WHERE Id = 505"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace CalriTor.Contract
 {
@@ -19,6 +20,7 @@ namespace CalriTor.Contract
         public string Remark { get; set; }
         public int UserId { get; set; }
         public int isFromService { get; set; }
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
         public List<FileUpload> FileUploadList { get; set; } = new List<FileUpload>();
     }
 }
