@@ -27,12 +27,14 @@ namespace CalriTor.Tests
         }
 
         [Fact]
-        public void RequestLog_MasksPasswordsInBodies()
+        public void RequestLog_MasksPasswordsInBodiesAndQueries()
         {
             app.Post("SaveEmployeeImage", new { EmployeeId = 0, ImageData = "", Login = new { UserPassword = "secret-77" } });
+            app.Get("api/V1/Employee/UserLogin?UserName=asha&UserPassword=query-secret-55&DeviceId=phone-1");
             string log = File.ReadAllText(AppFixture.SrcPath("File/App_Requested_Data/Logs/DataLog.txt"));
             Assert.Contains("\"UserPassword\": \"***\"", log);
             Assert.DoesNotContain("secret-77", log);
+            Assert.DoesNotContain("query-secret-55", log);
         }
 
         [Fact]

@@ -160,11 +160,13 @@ namespace CalriTor.Controllers
                             else
                             {
                                 ReportName = "SalesInvoice.rpt";
+                                FolderName = "Sale";
                             }
                         }
                         else
                         {
                             ReportName = "SalesInvoiceQty.rpt";
+                            FolderName = "Sale";
 
                             if (response.Einvoice == 0)
                             {
@@ -187,7 +189,7 @@ namespace CalriTor.Controllers
                     }
 
                     file = FilePath + UniquId.ToString() + "_" + DateTime.Now.ToString("dd_MM_yyyy hh_mm_ss_ffff").Replace(" ", "") + ".pdf";
-                    CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                    using CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                     rd.Load(System.IO.Path.Combine(HttpContext.Current.Server.MapPath("~/Reports/" + ReportPath), ReportName));
                     CrystalDecisions.Shared.ConnectionInfo connection = new CrystalDecisions.Shared.ConnectionInfo();
                     AssignConnection(connection);
@@ -981,8 +983,8 @@ namespace CalriTor.Controllers
                     System.IO.Directory.CreateDirectory(HttpContext.Current.Server.MapPath(FilePath));
                 }
 
-                file = FilePath + "_" + CompanyId.ToString() + "_" + DateTime.Now.ToString("dd_MM_yyyy hh_mm_ss_ffff").Replace(" ", "") + ".pdf";
-                CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                file = FilePath + "/" + CompanyId.ToString() + "_" + DateTime.Now.ToString("dd_MM_yyyy hh_mm_ss_ffff").Replace(" ", "") + ".pdf";
+                using CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                 rd.Load(System.IO.Path.Combine(HttpContext.Current.Server.MapPath("~/Reports/" + ReportPath), ReportName));
                 CrystalDecisions.Shared.ConnectionInfo connection = new CrystalDecisions.Shared.ConnectionInfo();
                 AssignConnection(connection);
@@ -1066,8 +1068,8 @@ namespace CalriTor.Controllers
                     System.IO.Directory.CreateDirectory(HttpContext.Current.Server.MapPath(FilePath));
                 }
 
-                file = FilePath + "_" + CompanyId.ToString() + "_" + DateTime.Now.ToString("dd_MM_yyyy hh_mm_ss_ffff").Replace(" ", "") + ".pdf";
-                CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                file = FilePath + "/" + CompanyId.ToString() + "_" + DateTime.Now.ToString("dd_MM_yyyy hh_mm_ss_ffff").Replace(" ", "") + ".pdf";
+                using CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                 rd.Load(System.IO.Path.Combine(HttpContext.Current.Server.MapPath("~/Reports/" + ReportPath), ReportName));
                 CrystalDecisions.Shared.ConnectionInfo connection = new CrystalDecisions.Shared.ConnectionInfo();
                 AssignConnection(connection);
@@ -1298,8 +1300,8 @@ namespace CalriTor.Controllers
                     System.IO.Directory.CreateDirectory(HttpContext.Current.Server.MapPath(FilePath));
                 }
 
-                file = FilePath + "_" + CompanyId.ToString() + "_" + DateTime.Now.ToString("dd_MM_yyyy hh_mm_ss_ffff").Replace(" ", "") + ".pdf";
-                CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                file = FilePath + "/" + CompanyId.ToString() + "_" + DateTime.Now.ToString("dd_MM_yyyy hh_mm_ss_ffff").Replace(" ", "") + ".pdf";
+                using CrystalDecisions.CrystalReports.Engine.ReportDocument rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                 rd.Load(System.IO.Path.Combine(HttpContext.Current.Server.MapPath("~/Reports/" + ReportPath), ReportName));
                 CrystalDecisions.Shared.ConnectionInfo connection = new CrystalDecisions.Shared.ConnectionInfo();
                 AssignConnection(connection);

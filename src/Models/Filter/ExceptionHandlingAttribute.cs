@@ -8,6 +8,8 @@ namespace CalriTor.Models.Filter
 {
     public class ExceptionHandlingAttribute : ExceptionFilterAttribute
     {
+        private static readonly object LogLock = new object();
+
         /// <summary>
         /// Appends one block for each unhandled action exception. context.Response is left unset,
         /// so the default error response still goes out.
@@ -29,9 +31,9 @@ Uri ==> {context.Request.RequestUri.AbsoluteUri}
 
             // Write log to file
             string logPath = HttpContext.Current.Server.MapPath("~/files/ErrorLog/ExceptionLog.txt");
-            // Relies on HttpContext.Current and on the ErrorLog folder already existing.
-            // AppendAllText creates the file but not the folder.
-            File.AppendAllText(logPath, logMessage);
+            // Relies on HttpContext.Current. The folder is made when missing, and one action writes at a time.
+            Directory.CreateDirectory(Path.GetDirectoryName(logPath));
+            lock (LogLock) File.AppendAllText(logPath, logMessage);
         }
     }
 

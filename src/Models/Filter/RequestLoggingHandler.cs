@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Web;
 
@@ -11,12 +12,16 @@ namespace CalriTor.Models.Filter
 {
     public class RequestLoggingHandler : DelegatingHandler
     {
+        // The value of each query or form field whose name contains "password".
+        private static readonly Regex PasswordValue = new Regex("(?<=password[^&=?]*=)[^&]*", RegexOptions.IgnoreCase);
+
         /// <summary>
-        /// Logs the request body or query string to a file, then always passes the request on. Any
+        /// Logs the request body or query string to a file, then passes the request on once. Any
         /// logging failure is swallowed, so logging never stops a request.
         /// </summary>
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, System.Threading.CancellationToken cancellationToken)
         {
+            bool passedOn = false;
             try
             {
                 string requestData = string.Empty;
@@ -40,7 +45,8 @@ namespace CalriTor.Models.Filter
                 // Skip logging if there's no data
                 if (string.IsNullOrWhiteSpace(requestData) || requestData.Trim() == "?")
                 {
-                    // Empty bodies and a bare "?" query are passed on without logging.
+                    // Empty bodies and a bare "?" query are passed on without logging, once.
+                    passedOn = true;
                     return await base.SendAsync(request, cancellationToken);
                 }
 
@@ -53,8 +59,8 @@ namespace CalriTor.Models.Filter
                     }
                     catch
                     {
-                        // Data that is not JSON, such as a query string, is logged as raw text.
-                        parsedRequestData = requestData;
+                        // Data that is not JSON, such as a query string, is logged as raw text, its passwords masked.
+                        parsedRequestData = PasswordValue.Replace(requestData, "***");
                     }
                 }
 
@@ -94,7 +100,7 @@ namespace CalriTor.Models.Filter
                 }
                 var logEntry = new
                 {
-                    RequestedUri = request.RequestUri.ToString(),
+                    RequestedUri = PasswordValue.Replace(request.RequestUri.ToString(), "***"),
                     RequestedMethodType = request.Method.Method,
                     RequestedData = parsedRequestData,
                     DateTime = DateTime.Now.ToString("dd-MMM-yyyy hh:mm:ss tt")
@@ -103,7 +109,7 @@ namespace CalriTor.Models.Filter
                 string jsonLog = JsonConvert.SerializeObject(logEntry, Formatting.Indented);
                 File.AppendAllText(logFile, jsonLog + Environment.NewLine + "----------------------" + Environment.NewLine);
             }
-           catch
+           catch when (!passedOn)
             {
             }
 
