@@ -418,9 +418,9 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> EndMeeting(CalriTor.Contract.AddMeeting addMeeting)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.AddMeeting>(addMeeting);
+            var modelRequest = mappingService.Map<CalriTor.Model.AddMeeting>(addMeeting);
 
-            CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.SaveStartMeeting("", modalRequest.Location, "", "", modalRequest.Remark, "", "", "", 0, modalRequest.UserId, modalRequest.Id, 0, modalRequest.isFromService, modalRequest.FileUploadList);
+            CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.SaveStartMeeting("", modelRequest.Location, "", "", modelRequest.Remark, "", "", "", 0, modelRequest.UserId, modelRequest.Id, 0, modelRequest.isFromService, modelRequest.FileUploadList);
             HttpResponseMessage reply;
             if (response.Message == "Success")
                 reply = Request.CreateResponse(HttpStatusCode.OK, response);
@@ -435,11 +435,11 @@ namespace CalriTor.Controllers
             ViewMeetingListV1 response = await dashboardUnitOfWork.DashboardRepository.ViewMeetingList(StartDate, CompanyId, UserId, isFromService);
             HttpResponseMessage reply;
 
-            foreach (var Attach in response.MeetingList)
+            foreach (var meeting in response.MeetingList)
             {
-                foreach (var QuotationProductDetail in response.MeetingAttachmentList.Where(x => x.Id == Attach.Id))
+                foreach (var attachment in response.MeetingAttachmentList.Where(x => x.Id == meeting.Id))
                 {
-                    Attach.MeetingAttachmentList.Add(QuotationProductDetail);
+                    meeting.MeetingAttachmentList.Add(attachment);
                 }
             }
 
@@ -558,9 +558,9 @@ namespace CalriTor.Controllers
         }
 
         [HttpPost]
-        public async Task<HttpResponseMessage> AddContact(CalriTor.Contract.NewContactLead modereq)
+        public async Task<HttpResponseMessage> AddContact(CalriTor.Contract.NewContactLead contactLead)
         {
-            var newContactLead = mappingService.Map<CalriTor.Model.NewContactLead>(modereq);
+            var newContactLead = mappingService.Map<CalriTor.Model.NewContactLead>(contactLead);
             CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.AddContact(newContactLead.Name, newContactLead.Salesperson,
             newContactLead.Source, newContactLead.Project, newContactLead.ContactPerson, newContactLead.Email,
             newContactLead.MobileNo, newContactLead.File, newContactLead.FileType, newContactLead.SubjectDescription,
@@ -741,8 +741,8 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> MeetingDetailReport(CalriTor.Contract.MeetingDetailReport meetingDetail)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.MeetingDetailReport>(meetingDetail);
-            MeetingReportData response = await this.dashboardUnitOfWork.DashboardRepository.MeetingReportDetail(modalRequest);
+            var modelRequest = mappingService.Map<CalriTor.Model.MeetingDetailReport>(meetingDetail);
+            MeetingReportData response = await this.dashboardUnitOfWork.DashboardRepository.MeetingReportDetail(modelRequest);
             HttpResponseMessage reply;
             if (response.Message == "Success")
                 reply = Request.CreateResponse(HttpStatusCode.OK, response);
@@ -754,8 +754,8 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> ViewMeetingDetailList(CalriTor.Contract.MeetingDetailReport meetingDetail)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.MeetingDetailReport>(meetingDetail);
-            MeetingReportData response = await dashboardUnitOfWork.DashboardRepository.ViewMeetingDetailList(modalRequest);
+            var modelRequest = mappingService.Map<CalriTor.Model.MeetingDetailReport>(meetingDetail);
+            MeetingReportData response = await dashboardUnitOfWork.DashboardRepository.ViewMeetingDetailList(modelRequest);
             HttpResponseMessage reply;
             if (response.Message == "Success")
                 reply = Request.CreateResponse(HttpStatusCode.OK, response);
@@ -767,9 +767,9 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> InwardCollection(CalriTor.Contract.ItemCollection itemCollection)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.ItemCollection>(itemCollection);
-            modalRequest.InOrOut = 1;
-            CommanResponse response = await dashboardUnitOfWork.DashboardRepository.SaveCollection(modalRequest);
+            var modelRequest = mappingService.Map<CalriTor.Model.ItemCollection>(itemCollection);
+            modelRequest.InOrOut = 1;
+            CommanResponse response = await dashboardUnitOfWork.DashboardRepository.SaveCollection(modelRequest);
             HttpResponseMessage reply;
             if (response.Message == "Success")
                 reply = Request.CreateResponse(HttpStatusCode.OK, response);
@@ -781,9 +781,9 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> OutwardCollection(CalriTor.Contract.ItemCollection itemCollection)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.ItemCollection>(itemCollection);
-            modalRequest.InOrOut = 2;
-            CommanResponse response = await dashboardUnitOfWork.DashboardRepository.SaveCollection(modalRequest);
+            var modelRequest = mappingService.Map<CalriTor.Model.ItemCollection>(itemCollection);
+            modelRequest.InOrOut = 2;
+            CommanResponse response = await dashboardUnitOfWork.DashboardRepository.SaveCollection(modelRequest);
             HttpResponseMessage reply;
             if (response.Message == "Success")
                 reply = Request.CreateResponse(HttpStatusCode.OK, response);
@@ -918,8 +918,8 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> SaveLeaveForm(CalriTor.Contract.LeaveForm leaveForm)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.LeaveForm>(leaveForm);
-            CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.SaveLeaveForm(modalRequest);
+            var modelRequest = mappingService.Map<CalriTor.Model.LeaveForm>(leaveForm);
+            CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.SaveLeaveForm(modelRequest);
 
             HttpResponseMessage reply;
             if (response.Message == "Success")
@@ -1161,9 +1161,9 @@ namespace CalriTor.Controllers
         }
 
         [HttpPost]
-        public async Task<HttpResponseMessage> AddNewLead(CalriTor.Contract.NewContactLead modereq)
+        public async Task<HttpResponseMessage> AddNewLead(CalriTor.Contract.NewContactLead contactLead)
         {
-            var newContactLead = mappingService.Map<CalriTor.Model.NewContactLead>(modereq);
+            var newContactLead = mappingService.Map<CalriTor.Model.NewContactLead>(contactLead);
             CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.AddNewLead(newContactLead.Name,
             newContactLead.Salesperson, newContactLead.Source,
             newContactLead.ContactPerson, newContactLead.Email,
@@ -1210,8 +1210,8 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> SaveStockQRBased(CalriTor.Contract.StockQRBased stockQRBased)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.StockQRBased>(stockQRBased);
-            CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.SaveStockQRBased(modalRequest);
+            var modelRequest = mappingService.Map<CalriTor.Model.StockQRBased>(stockQRBased);
+            CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.SaveStockQRBased(modelRequest);
 
             HttpResponseMessage reply;
             if (response.Message == "Success")
@@ -1588,8 +1588,8 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> DoneAndCloseService(CalriTor.Contract.CloseService closeService)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.CloseService>(closeService);
-            CommanResponse response = await dashboardUnitOfWork.DashboardRepository.DoneAndCloseService(modalRequest.Remark, modalRequest.Location, modalRequest.isReceiveAmount, modalRequest.Amount, modalRequest.ModeofPayment, modalRequest.FileUploadList, modalRequest.ServiceId, modalRequest.AMCVisitId, modalRequest.QuotRequired, modalRequest.CompanyId, modalRequest.UserId);
+            var modelRequest = mappingService.Map<CalriTor.Model.CloseService>(closeService);
+            CommanResponse response = await dashboardUnitOfWork.DashboardRepository.DoneAndCloseService(modelRequest.Remark, modelRequest.Location, modelRequest.isReceiveAmount, modelRequest.Amount, modelRequest.ModeofPayment, modelRequest.FileUploadList, modelRequest.ServiceId, modelRequest.AMCVisitId, modelRequest.QuotRequired, modelRequest.CompanyId, modelRequest.UserId);
 
             HttpResponseMessage reply;
             if (response.Message == "Success")
@@ -1603,8 +1603,8 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> PendingAndCloseService(CalriTor.Contract.CloseService closeService)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.CloseService>(closeService);
-            CommanResponse response = await dashboardUnitOfWork.DashboardRepository.PendingAndCloseService(modalRequest.Remark, modalRequest.Location, modalRequest.FileUploadList, modalRequest.ServiceId, modalRequest.AMCVisitId, modalRequest.QuotRequired, modalRequest.CompanyId, modalRequest.UserId);
+            var modelRequest = mappingService.Map<CalriTor.Model.CloseService>(closeService);
+            CommanResponse response = await dashboardUnitOfWork.DashboardRepository.PendingAndCloseService(modelRequest.Remark, modelRequest.Location, modelRequest.FileUploadList, modelRequest.ServiceId, modelRequest.AMCVisitId, modelRequest.QuotRequired, modelRequest.CompanyId, modelRequest.UserId);
 
             HttpResponseMessage reply;
             if (response.Message == "Success")
@@ -1776,14 +1776,14 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> UpdateViewHrPolicyFile(int ComId, int AccountId)
         {
-            var CommanResponse = await this.dashboardUnitOfWork.DashboardRepository.UpdateViewHrPolicyFile(ComId, AccountId);
+            var response = await this.dashboardUnitOfWork.DashboardRepository.UpdateViewHrPolicyFile(ComId, AccountId);
 
             HttpResponseMessage reply;
-            if (CommanResponse.Message == "Success")
-                reply = Request.CreateResponse(HttpStatusCode.OK, CommanResponse);
+            if (response.Message == "Success")
+                reply = Request.CreateResponse(HttpStatusCode.OK, response);
             else
             {
-                reply = Request.CreateResponse(HttpStatusCode.BadRequest, CommanResponse.Message);
+                reply = Request.CreateResponse(HttpStatusCode.BadRequest, response.Message);
             }
             return reply;
 
@@ -1834,8 +1834,8 @@ namespace CalriTor.Controllers
         [HttpPost]
         public async Task<HttpResponseMessage> SaveOutdoorAttendanceForm(CalriTor.Contract.OutdoorAttendance outdoorAttendance)
         {
-            var modalRequest = mappingService.Map<CalriTor.Model.OutdoorAttendance>(outdoorAttendance);
-            CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.SaveOutdoorAttendanceForm(modalRequest);
+            var modelRequest = mappingService.Map<CalriTor.Model.OutdoorAttendance>(outdoorAttendance);
+            CommanResponse response = await this.dashboardUnitOfWork.DashboardRepository.SaveOutdoorAttendanceForm(modelRequest);
             HttpResponseMessage reply;
             if (response.Message == "Success")
             { reply = Request.CreateResponse(HttpStatusCode.OK, response); }
