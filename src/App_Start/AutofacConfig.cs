@@ -26,7 +26,7 @@ namespace CalriTor.App_Start
             // Alll Assembly to Autofac Builder
             builder.RegisterApiControllers(System.Reflection.Assembly.GetExecutingAssembly());
             builder.RegisterType<BusinessDataAccess>().As<IBusinessDataAccess>().InstancePerRequest().WithParameter("connectionString",
-               Convert.ToString(ConfigurationManager.ConnectionStrings["CalriTor"].ConnectionString));
+               ConfigurationManager.ConnectionStrings["CalriTor"].ConnectionString);
 
             //Employee Unit Of Work 
             builder.RegisterType<EmployeeUnitOfWork>().As<IEmployeeUnitOfWork>().InstancePerRequest();

@@ -232,7 +232,7 @@ namespace CalriTor.Controllers
 
                     if (response.TransType == "42")
                     {
-                        rd.SetParameterValue("@Trans1Id", UniquId, rd.Subreports[0].Name.ToString());
+                        rd.SetParameterValue("@Trans1Id", UniquId, rd.Subreports[0].Name);
                     }
 
                     if (response.TransType == "45" || response.TransType == "3" || response.TransType == "56" || response.TransType == "57" || response.TransType == "23")
@@ -1333,15 +1333,15 @@ namespace CalriTor.Controllers
                 rd.SetParameterValue("@GSTNo", true);
                 rd.SetParameterValue("@SupplierNo", true);
 
-                rd.SetParameterValue("@AccountName", Name, rd.Subreports[0].Name.ToString());
-                rd.SetParameterValue("@dtfrom", DateFrom, rd.Subreports[0].Name.ToString());
-                rd.SetParameterValue("@dtto", DateTo, rd.Subreports[0].Name.ToString());
-                rd.SetParameterValue("@comid", CompanyId, rd.Subreports[0].Name.ToString());
+                rd.SetParameterValue("@AccountName", Name, rd.Subreports[0].Name);
+                rd.SetParameterValue("@dtfrom", DateFrom, rd.Subreports[0].Name);
+                rd.SetParameterValue("@dtto", DateTo, rd.Subreports[0].Name);
+                rd.SetParameterValue("@comid", CompanyId, rd.Subreports[0].Name);
 
-                rd.SetParameterValue("@AccountName", Name, rd.Subreports[1].Name.ToString());
-                rd.SetParameterValue("@dtfrom", DateFrom, rd.Subreports[1].Name.ToString());
-                rd.SetParameterValue("@dtto", DateTo, rd.Subreports[1].Name.ToString());
-                rd.SetParameterValue("@comid", CompanyId, rd.Subreports[1].Name.ToString());
+                rd.SetParameterValue("@AccountName", Name, rd.Subreports[1].Name);
+                rd.SetParameterValue("@dtfrom", DateFrom, rd.Subreports[1].Name);
+                rd.SetParameterValue("@dtto", DateTo, rd.Subreports[1].Name);
+                rd.SetParameterValue("@comid", CompanyId, rd.Subreports[1].Name);
 
                 HttpContext.Current.Response.Buffer = false;
                 HttpContext.Current.Response.ClearContent();

@@ -82,7 +82,6 @@ namespace CalriTor.Controllers
             {
                 ContractEmployee.Error error = new ContractEmployee.Error();
 
-                ContractEmployee.Employee employee = new ContractEmployee.Employee();
                 if (employeeProfile.EmployeeId == 0)
                 {
                     error.Message = "Please Provide Employee Id !!";
