@@ -23,7 +23,7 @@ namespace CalriTor.App_Start
 
             builder.Register<IMapper>(c => { return AutoMapperConfiguration.Configure(); }).As<IMapper>().SingleInstance();
 
-            // Alll Assembly to Autofac Builder
+            // Registers every API controller of this assembly with the Autofac builder
             builder.RegisterApiControllers(System.Reflection.Assembly.GetExecutingAssembly());
             builder.RegisterType<BusinessDataAccess>().As<IBusinessDataAccess>().InstancePerRequest().WithParameter("connectionString",
                ConfigurationManager.ConnectionStrings["CalriTor"].ConnectionString);
